@@ -328,12 +328,11 @@ namespace DiagnosticToolWin
                 return latestVersionNumber;
             }
 
-            // Every non-digit is removed and the remaining digits are read as one integer. For
-            // example, "10.0.19041" becomes 10019041, not 10. The caller compares this value
-            // against 10.
+            // The leading number of the version is read as its major version. For example,
+            // "10.0.19041" gives 10 and "6.1" gives 6. The caller compares this value against 10.
             var versionNumberList = justVersionNumberList
             .Select(s => Convert.ToInt32(
-                Regex.Replace(s.Trim(), "[^0-9]+", string.Empty)
+                Regex.Match(s.Trim(), "^[0-9]+").Value
                 )
             ).ToList();
 

@@ -17,7 +17,7 @@ namespace DiagnosticToolWin.Helper
     public static class Utility
     {
         #region Constants
-        public const string LatencyHost = "eu.diagnostics-service.example";
+        public static string LatencyHost => Settings.Default.LatencyHost;
         public const string PassText = "Ok";
         public const string FailText = "Read more";
 
@@ -107,7 +107,7 @@ namespace DiagnosticToolWin.Helper
             {
                 new PortAccessModel
                 {
-                    Host = "www.diagnostics-service.example",
+                    Host = Settings.Default.WebHost,
                     LinkType = LinkType.WebUrl,
                     Port = 443
                 },
@@ -119,7 +119,7 @@ namespace DiagnosticToolWin.Helper
                 },
                 new PortAccessModel
                 {
-                    Host = "203.0.113.31",
+                    Host = Settings.Default.IpHost,
                     LinkType = LinkType.Ip,
                     Port = 443
                 },
@@ -241,6 +241,7 @@ namespace DiagnosticToolWin.Helper
         public static double PingTimeAverage(int echoNum)
         {
             long avgTime = 0;
+            var replies = 0;
             const int packetSize = 120;
 
             var pingSender = new Ping();
@@ -251,23 +252,18 @@ namespace DiagnosticToolWin.Helper
                 // The Ping instance is never disposed here.
                 var response = pingSender.Send(LatencyHost, packetSize);
 
+                // Only answered echoes count: a timed-out or otherwise failed echo adds nothing.
                 if (response != null && response.Status == IPStatus.Success)
                 {
                     avgTime += response.RoundtripTime;
-                }
-                else if (response != null && response.Status == IPStatus.TimedOut)
-                {
-                    // A timed-out echo subtracts 10 from the running total instead of adding a
-                    // round-trip time, so timeouts pull the average down. Other failure statuses
-                    // add nothing but still count in the divisor.
-                    avgTime -= 10;
+                    replies++;
                 }
             }
 
-            // Divides by echoNum even when no reply arrived, so with 4 echoes where 2 succeed at
-            // 40 ms and 2 time out, the result is (80 - 20) / 4 = 15. An echoNum of zero gives NaN
-            // or infinity, because the division is done on doubles.
-            return (double)avgTime / echoNum;
+            // The mean round-trip time of the answered echoes, so with 4 echoes where 2 succeed at
+            // 40 ms and 2 time out, the result is 40. With no answer at all it is -1, which the
+            // caller reads as a failed ping.
+            return replies == 0 ? -1 : (double)avgTime / replies;
         }
         #endregion
     }

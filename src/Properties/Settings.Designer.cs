@@ -11,5 +11,32 @@ namespace DiagnosticToolWin.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("www.diagnostics-service.example")]
+        public string WebHost {
+            get {
+                return ((string)(this["WebHost"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("eu.diagnostics-service.example")]
+        public string LatencyHost {
+            get {
+                return ((string)(this["LatencyHost"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("203.0.113.31")]
+        public string IpHost {
+            get {
+                return ((string)(this["IpHost"]));
+            }
+        }
     }
 }
