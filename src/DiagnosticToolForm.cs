@@ -32,6 +32,12 @@ namespace DiagnosticToolWin
         /// </summary>
         private EnumHandler.Status _latencyStatus = EnumHandler.Status.InProgress;
 
+        /// <summary>
+        /// The window holds only the icons' handles, so the icons are kept for the form's lifetime.
+        /// </summary>
+        private readonly System.Drawing.Icon _smallIcon = Resources.brainBlack;
+        private readonly System.Drawing.Icon _bigIcon = Resources.brainWhite;
+
         public DiagnosticToolForm()
         {
             InitializeComponent();
@@ -39,8 +45,8 @@ namespace DiagnosticToolWin
             this.Shown  += DiagnosticToolForm_Shown;
             // Reading Handle here creates the window handle early. The small and big icons are set
             // from different resources and override the icon set by the designer.
-            SendMessage(this.Handle, WM_SETICON, ICON_SMALL, Resources.brainBlack.Handle);
-            SendMessage(this.Handle, WM_SETICON, ICON_BIG, Resources.brainWhite.Handle);
+            SendMessage(this.Handle, WM_SETICON, ICON_SMALL, _smallIcon.Handle);
+            SendMessage(this.Handle, WM_SETICON, ICON_BIG, _bigIcon.Handle);
         }
 
         /// <summary>
@@ -52,8 +58,8 @@ namespace DiagnosticToolWin
         {
             Utility.TimeOut = Utility.DefaultTime;
             // The checks sleep between steps, so they run off the UI thread to keep the form
-            // responsive while results arrive.
-            var _thread = new Thread(StartDiagnose);
+            // responsive while results arrive, and in the background so that Close ends them too.
+            var _thread = new Thread(StartDiagnose) { IsBackground = true };
             _thread.Start();
         }
 
@@ -329,11 +335,11 @@ namespace DiagnosticToolWin
             }
 
             // The leading number of the version is read as its major version. For example,
-            // "10.0.19041" gives 10 and "6.1" gives 6. The caller compares this value against 10.
+            // "10.0.19041" gives 10 and "6.1" gives 6; a name with no leading number, or one too
+            // large for an int, gives 0. The caller compares this value against 10.
             var versionNumberList = justVersionNumberList
-            .Select(s => Convert.ToInt32(
-                Regex.Match(s.Trim(), "^[0-9]+").Value
-                )
+            .Select(s => int.TryParse(
+                Regex.Match(s.Trim(), "^[0-9]+").Value, out var version) ? version : 0
             ).ToList();
 
             if (versionNumberList.Any())

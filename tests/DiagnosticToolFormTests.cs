@@ -79,6 +79,8 @@ namespace DiagnosticToolWin.Tests
         [Test]
         public void RdcVersion_HighestRegisteredVersionTenPasses()
         {
+            // A name with no leading number counts as version 0 and doesn't stop the check.
+            RegisterRdpClient("beta");
             RegisterRdpClient("9");
             RegisterRdpClient("10");
             using (var form = RunChecks(new DiagnosticToolForm()))

@@ -244,19 +244,24 @@ namespace DiagnosticToolWin.Helper
             var replies = 0;
             const int packetSize = 120;
 
-            var pingSender = new Ping();
+            // The timeout of Ping.Send(host); a shorter one drops slow echoes from the mean.
+            const int timeout = 5000;
 
-            for (var i = 0; i < echoNum; i++)
+            using (var pingSender = new Ping())
             {
-                // Sends synchronously, so a caller on the UI thread blocks for every echo in turn.
-                // The Ping instance is never disposed here.
-                var response = pingSender.Send(LatencyHost, packetSize);
-
-                // Only answered echoes count: a timed-out or otherwise failed echo adds nothing.
-                if (response != null && response.Status == IPStatus.Success)
+                for (var i = 0; i < echoNum; i++)
                 {
-                    avgTime += response.RoundtripTime;
-                    replies++;
+                    // Sends synchronously, so a caller on the UI thread blocks for every echo in
+                    // turn.
+                    var response = pingSender.Send(LatencyHost, timeout, new byte[packetSize]);
+
+                    // Only answered echoes count: a timed-out or otherwise failed echo adds
+                    // nothing.
+                    if (response != null && response.Status == IPStatus.Success)
+                    {
+                        avgTime += response.RoundtripTime;
+                        replies++;
+                    }
                 }
             }
 
