@@ -59,8 +59,7 @@ namespace DiagnosticToolWin
             Utility.TimeOut = Utility.DefaultTime;
             // The checks sleep between steps, so they run off the UI thread to keep the form
             // responsive while results arrive, and in the background so that Close ends them too.
-            var _thread = new Thread(StartDiagnose) { IsBackground = true };
-            _thread.Start();
+            new Thread(StartDiagnose) { IsBackground = true }.Start();
         }
 
         /// <summary>
