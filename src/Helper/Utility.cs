@@ -40,7 +40,7 @@ namespace DiagnosticToolWin.Helper
                     // to order versions.
                     Level = 20,
                     Name = "Windows XP",
-                    ReleaseData = "25 October 2001",
+                    ReleaseDate = "25 October 2001",
                     ReleaseVersion = "NT 5.1",
                     LatestBuild = "2600"
                 },
@@ -48,7 +48,7 @@ namespace DiagnosticToolWin.Helper
                 {
                     Level = 21,
                     Name = "Windows XP Professional x64",
-                    ReleaseData = "25 April 2005",
+                    ReleaseDate = "25 April 2005",
                     ReleaseVersion = "NT 5.2",
                     LatestBuild = "3790"
                 },
@@ -56,7 +56,7 @@ namespace DiagnosticToolWin.Helper
                 {
                     Level = 22,
                     Name = "Windows Vista",
-                    ReleaseData = "30 January 2007",
+                    ReleaseDate = "30 January 2007",
                     ReleaseVersion = "NT 6.0",
                     LatestBuild = "6002"
                 },
@@ -64,7 +64,7 @@ namespace DiagnosticToolWin.Helper
                 {
                     Level = 23,
                     Name = "Windows 7",
-                    ReleaseData = "22 October 2009",
+                    ReleaseDate = "22 October 2009",
                     ReleaseVersion = "NT 6.1",
                     LatestBuild = "7601"
                 },
@@ -72,7 +72,7 @@ namespace DiagnosticToolWin.Helper
                 {
                     Level = 24,
                     Name = "Windows 8",
-                    ReleaseData = "26 October 2012",
+                    ReleaseDate = "26 October 2012",
                     ReleaseVersion = "NT 6.2",
                     LatestBuild = "9200"
                 },
@@ -80,7 +80,7 @@ namespace DiagnosticToolWin.Helper
                 {
                     Level = 25,
                     Name = "Windows 8.1",
-                    ReleaseData = "17 October 2013",
+                    ReleaseDate = "17 October 2013",
                     ReleaseVersion = "NT 6.3",
                     LatestBuild = "9600"
                 },
@@ -88,7 +88,7 @@ namespace DiagnosticToolWin.Helper
                 {
                     Level = 26,
                     Name = "Windows 10",
-                    ReleaseData = "29 July 2015",
+                    ReleaseDate = "29 July 2015",
                     ReleaseVersion = "NT 10.0",
                     LatestBuild = "15063"
                 }
@@ -279,7 +279,7 @@ namespace DiagnosticToolWin.Helper
         public string Name { get; set; }
         public string ReleaseVersion { get; set; }
         public string LatestBuild { get; set; }
-        public string ReleaseData { get; set; }
+        public string ReleaseDate { get; set; }
     }
     public class PortAccessModel
     {
